@@ -1,0 +1,13 @@
+namespace ProcessManager.Categories
+{
+    public class Crapware : Categorie
+    {
+        public override string Name
+        {
+            get
+            {
+                return "Crapware";
+            }
+        }
+    }
+}

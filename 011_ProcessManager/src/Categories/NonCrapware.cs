@@ -1,0 +1,13 @@
+namespace ProcessManager.Categories
+{
+    public class NonCrapware : Categorie
+    {
+        public override string Name
+        {
+            get
+            {
+                return "NonCrapware";
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace ProcessManager.Categories
+{
+    public class PreInstallware : Categorie
+    {
+        public override string Name
+        {
+            get
+            {
+                return "PreInstallware";
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace ProcessManager.Categories
+{
+    public class Scareware : Categorie
+    {
+        public override string Name
+        {
+            get
+            {
+                return "Scareware";
+            }
+        }
+    }
+}
