@@ -4,11 +4,6 @@ using System.Windows.Forms;
 using log4net;
 using Ninject;
 using SecurityCloudLib;
-using DalriLin.Loader;
-using DalriLin.Searching;
-using DalriLin.MydocumentFolder;
-using DalriLin.Search;
-using FOU;
 using Ninject.Modules;
 
 

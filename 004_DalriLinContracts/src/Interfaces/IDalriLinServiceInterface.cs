@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ServiceModel;
 using System.Xml.Linq;
 using DalriLin_Contracts.Messages.Objects;
@@ -28,5 +29,11 @@ namespace DalriLin_Contracts.Interfaces
 
         [OperationContract]
         string[] GetHashesCrapware();
+
+        [OperationContract]
+        Dictionary<string, int> GetNumberUnUsedReports(string[] processes);
+
+        [OperationContract]
+        bool HitProgramAsDontUsed(string programName);
     }
 }

@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Builds and starts DalriLin under Xvfb (DISPLAY is used when it is set), with the stand-ins
+# from stubs/ that the program needs on Linux.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build DalriLin.sln -v q -nologo
+export MONO_IOMAP=all
+cd 010_DalriLin/bin/Debug
+if [ -n "${DISPLAY:-}" ]; then
+  mono DalriLin.exe
+else
+  xvfb-run -a -s "-screen 0 1280x800x24" mono DalriLin.exe
+fi
