@@ -5,6 +5,10 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build DalriLin.sln -v q -nologo
 export MONO_IOMAP=all
+# The cloud service stand-in runs while the program does.
+(cd stubs/CloudService/bin/Debug && exec mono CloudService.exe) &
+cloud_pid=$!
+trap 'kill $cloud_pid 2>/dev/null' EXIT
 cd 010_DalriLin/bin/Debug
 if [ -n "${DISPLAY:-}" ]; then
   mono DalriLin.exe
