@@ -78,8 +78,13 @@ namespace System.Management
         }
 
         public ManagementScope(string path)
+            : this(new ManagementPath(path))
         {
-            Path = new ManagementPath(path);
+        }
+
+        public ManagementScope(ManagementPath path)
+        {
+            Path = path;
             Options = new ConnectionOptions();
         }
 
