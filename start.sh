@@ -3,6 +3,8 @@
 # from stubs/ that the program needs on Linux.
 set -euo pipefail
 cd "$(dirname "$0")"
+# cmd.exe and msiexec stand-ins, for the uninstall strings the program runs.
+export PATH="$PWD/stubs/bin:$PATH"
 dotnet build DalriLin.sln -v q -nologo
 export MONO_IOMAP=all
 cd 010_DalriLin/bin/Debug
