@@ -1,9 +1,6 @@
-using CloudCommunication.Communication;
-using IWshRuntimeLibrary;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
 using SecurityCloudLib;
-using SecurityCloudLib.DataControl;
 using System;
 using System.Collections.Generic;
 using System.Management;
