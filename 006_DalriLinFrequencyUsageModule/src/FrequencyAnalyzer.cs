@@ -169,12 +169,12 @@ namespace DalriLin.FrequencyUsageModule
             string scanTime = DateTime.Now.ToString();
             report.ScannerDateTime = scanTime;
 
-            List<ProgramResult> reportPrograms = new List<ProgramResult>();
-            ProgramResult program;
+            List<DalriLin_Contracts.Messages.Objects.ProgramResult> reportPrograms = new List<DalriLin_Contracts.Messages.Objects.ProgramResult>();
+            DalriLin_Contracts.Messages.Objects.ProgramResult program;
 
             foreach (FrequencyResult result in this.analysisResults.Values)
             {
-                program = new ProgramResult();
+                program = new DalriLin_Contracts.Messages.Objects.ProgramResult();
                 program.ProgramName = result.Name;
                 program.ProgramPath = result.Path;
                 program.FrequencyResult = result.FrequencyOfUse.ToString();

@@ -13,6 +13,7 @@ namespace DalriLin
         {
             Bind<IThemeManager>().To<ThemeManager>().InSingletonScope();
             Bind<ILocalizationManager>().To<LocalizationManager>().InSingletonScope();
+            Bind<IExecutableScanner>().To<Engine.ExecutableScanner>().InSingletonScope();
             Bind<IAnalysisEngine>().To<Engine.AnalysisEngine>().InSingletonScope();
             Bind<IStatusCallback>().To<Engine.StatusCallbackMngr>().InSingletonScope();
             Bind<ICancellationManager>().To<Engine.CancellationManager>().InSingletonScope();

@@ -37,6 +37,7 @@ namespace DalriLin
 
             InitializeComponent();
 
+            modules.Add(new DalriLin.FrequencyUsageModule.UsageModule());
             foreach (IModule module in modules)
             {
                 foreach (UiPanelDescriptor desc in module.GetUiPanelDescriptors())

@@ -4,7 +4,6 @@ using System.Linq;
 using SecurityCloudLib;
 using System.IO;
 using Ninject;
-using FOU;
 using FOUA;
 using System.Diagnostics;
 using log4net;
