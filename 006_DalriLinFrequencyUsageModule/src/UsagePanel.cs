@@ -354,6 +354,7 @@ namespace DalriLin.FrequencyUsageModule
 
             // read user choices
 			options.ScanProcesses = cbScanProcesses.Checked;
+			options.ExcludeStartupItems = cbExcludeStartup.Checked;
 			if (cbScanProgamFiles.Checked) options.AddProgramFolders();
 			if (cbScanWindows.Checked) options.AddWindowsFolder();
 
