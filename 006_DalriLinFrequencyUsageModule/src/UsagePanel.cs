@@ -68,6 +68,9 @@ namespace DalriLin.FrequencyUsageModule
 
 			// init ui controls
 			InitializeComponent();
+			// The grid binds its columns to the results' type before the first scan (Mono maps
+			// DataPropertyName only when the grid binds).
+			bindingSourceResults.DataSource = currentResults;
             // Setting the index raises SelectedIndexChanged, so the analyzer starts with the first
             // range (360 days) before any scan runs.
             cbDateRange.SelectedIndex = 0;
