@@ -116,7 +116,8 @@ namespace DalriLin.Tests
             string noFocus = @"{F00A7E57-0000-4000-8000-000000000005}\foua\nofocus.exe";
             try
             {
-                WriteUserAssist(often, UserAssistData(40, TimeSpan.FromHours(10), DateTime.Now.AddDays(-1)));
+                // Hours enough to stand out from other UserAssist data of the machine.
+                WriteUserAssist(often, UserAssistData(40, TimeSpan.FromHours(1000), DateTime.Now.AddDays(-1)));
                 WriteUserAssist(rarely, UserAssistData(2, TimeSpan.FromMinutes(2), DateTime.Now.AddDays(-10)));
                 WriteUserAssist(old, UserAssistData(5, TimeSpan.FromHours(1), DateTime.Now.AddDays(-100)));
                 WriteUserAssist(noFocus, UserAssistData(3, TimeSpan.Zero, DateTime.Now.AddDays(-2)));
