@@ -37,6 +37,7 @@ namespace DalriLin
 
             InitializeComponent();
 
+            modules.Add(new DalriLin.SecurityModule.SecurityModule());
             foreach (IModule module in modules)
             {
                 foreach (UiPanelDescriptor desc in module.GetUiPanelDescriptors())
