@@ -411,6 +411,17 @@ namespace DalriLin.SecurityModule
         {
         }
 
+        private void gvResults_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // Mono's image cells draw Image values only, so the row's Icon is drawn as a bitmap.
+            Icon icon = e.Value as Icon;
+            if (icon != null)
+            {
+                e.Value = icon.ToBitmap();
+                e.FormattingApplied = true;
+            }
+        }
+
         #region Component Designer generated code
 
         protected override void Dispose(bool disposing)
@@ -511,6 +522,7 @@ namespace DalriLin.SecurityModule
             this.gvResults.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseLeave);
             this.gvResults.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseEnter);
             this.gvResults.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellContentClick);
+            this.gvResults.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gvResults_CellFormatting);
             // 
             // cIcon
             // 
@@ -545,6 +557,10 @@ namespace DalriLin.SecurityModule
             this.columnDate.Name = "columnDate";
             this.columnDate.ReadOnly = true;
             this.columnDate.Width = 150;
+            // 
+            // bindingSourceResults
+            // 
+            this.bindingSourceResults.DataSource = typeof(DalriLin.SecurityModule.ScanResultItem);
             // 
             // label1
             // 
