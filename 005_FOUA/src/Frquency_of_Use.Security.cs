@@ -145,7 +145,7 @@ namespace FOUA
 
         private static ManagementObjectCollection GetWmiObjects(string query)
         {
-            ManagementScope scope = new ManagementScope(new ManagementPath(@"\\.\root\cimv2"));
+            ManagementScope scope = new ManagementScope(@"\\.\root\cimv2");
             return new ManagementObjectSearcher(scope, new SelectQuery(query)).Get();
         }
 
