@@ -129,11 +129,9 @@ namespace DalriLin.SecurityModule
         /// </summary>
         private void bwExeScanner_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            //Cleans data
-            currentResults.Clear();
-
-            //Rebinds bindingSourceResults
-            Invoke(new SecurityCloudLib.SimpleDelegate(RebindResultsGrid));
+            //Cleans data and rebinds bindingSourceResults, on the UI thread: it reads the bound list
+            //while it paints the grid
+            Invoke(new MethodInvoker(() => { currentResults.Clear(); RebindResultsGrid(); }));
 
             SetText("Analyzing Security");
 
@@ -186,7 +184,7 @@ namespace DalriLin.SecurityModule
             // clicked.
             item.MethodName = e.MethodName;
             item.MethodParams = e.Params;
-            currentResults.Add(item);
+            Invoke(new MethodInvoker(() => currentResults.Add(item)));
 
             //Displays the results
             Invoke(new SecurityCloudLib.SimpleDelegate(DisplayProgress));
