@@ -129,11 +129,9 @@ namespace DalriLin.SecurityModule
         /// </summary>
         private void bwExeScanner_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            //Cleans data
-            currentResults.Clear();
-
-            //Rebinds bindingSourceResults
-            Invoke(new SecurityCloudLib.SimpleDelegate(RebindResultsGrid));
+            //Cleans data and rebinds bindingSourceResults, on the UI thread: it reads the bound list
+            //while it paints the grid
+            Invoke(new MethodInvoker(() => { currentResults.Clear(); RebindResultsGrid(); }));
 
             SetText("Analyzing Security");
 
@@ -186,7 +184,7 @@ namespace DalriLin.SecurityModule
             // clicked.
             item.MethodName = e.MethodName;
             item.MethodParams = e.Params;
-            currentResults.Add(item);
+            Invoke(new MethodInvoker(() => currentResults.Add(item)));
 
             //Displays the results
             Invoke(new SecurityCloudLib.SimpleDelegate(DisplayProgress));
@@ -411,6 +409,17 @@ namespace DalriLin.SecurityModule
         {
         }
 
+        private void gvResults_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // Mono's image cells draw Image values only, so the row's Icon is drawn as a bitmap.
+            Icon icon = e.Value as Icon;
+            if (icon != null)
+            {
+                e.Value = icon.ToBitmap();
+                e.FormattingApplied = true;
+            }
+        }
+
         #region Component Designer generated code
 
         protected override void Dispose(bool disposing)
@@ -511,6 +520,7 @@ namespace DalriLin.SecurityModule
             this.gvResults.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseLeave);
             this.gvResults.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseEnter);
             this.gvResults.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellContentClick);
+            this.gvResults.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gvResults_CellFormatting);
             // 
             // cIcon
             // 
@@ -545,6 +555,10 @@ namespace DalriLin.SecurityModule
             this.columnDate.Name = "columnDate";
             this.columnDate.ReadOnly = true;
             this.columnDate.Width = 150;
+            // 
+            // bindingSourceResults
+            // 
+            this.bindingSourceResults.DataSource = typeof(DalriLin.SecurityModule.ScanResultItem);
             // 
             // label1
             // 
