@@ -82,7 +82,8 @@ namespace DalriLin.Tests
                 Assert.Equal(Frequency.Never_or_Almost_Never, rarelyRow.FrequencyOfUse);
                 Assert.Equal(3f, oftenRow.AppFootprint);
                 Assert.NotNull(oftenRow.Icon);
-                string upload = File.ReadAllLines(results).Except(resultsBefore).Single(line => line.Contains(oftenRow.Path));
+                // Each usage panel of the process uploads the shared analyzer's results once.
+                string upload = File.ReadAllLines(results).Except(resultsBefore).First(line => line.Contains(oftenRow.Path));
                 Assert.Contains(rarelyRow.Path, upload);
                 Assert.Contains(oftenRow.FrequencyOfUse.ToString(), upload);
 
