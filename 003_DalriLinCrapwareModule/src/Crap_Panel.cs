@@ -209,7 +209,7 @@ namespace DalriLin.CrapwareModule
 				// startup. The size, memory and report-count checks only reject negative values.
 				if (e.Process.TotalInsFootPSize >= 0 &&
 					e.Process.MemoryUsageInMB >= 0 &&
-					e.Process.Frequency <= FrquencyOfUse.RARELY &&
+					e.Process.Frequency <= FOUA.Frequency.Rarely &&
 					e.Process.Calification.Crapware >= 100 &&
 					e.Process.IsProcessLoadAtStartUp &&
 					e.Process.NumberReportsAsUnUsed >= 0)

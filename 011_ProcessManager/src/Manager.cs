@@ -14,6 +14,7 @@ using System.Xml;
 using CloudCommunication;
 using DalriLin_Contracts.Messages.Objects;
 using FOUA;
+using FOUA.XMLTools;
 using ProcessManager.Categories;
 using ProcessManager.DataBaseTools;
 using ProcessManager.Enums;
@@ -1328,7 +1329,7 @@ namespace ProcessManager
 				GetReportsFromCloud(all);
 				
 				//Get the XML for process
-				string xmlDataFromNet = GetXMLFromWebService();
+				string xmlDataFromNet = CommunicationTools.GetXMLFromWebService();
 
 				//Load the XML
 				LoadXMLFile("Categories.xml", xmlDataFromNet);
@@ -1600,7 +1601,8 @@ namespace ProcessManager
 
 		private string GetXMLFromWebService()
 		{
-			// The downloaded XML is empty, so LoadXMLFile always receives empty content from here.
+			// Nothing is downloaded here: Work takes the categories from
+			// CommunicationTools.GetXMLFromWebService, and empty content makes LoadXMLFile read the local file.
 			string resultingXML = string.Empty;
 			return resultingXML;
 		}

@@ -1,0 +1,13 @@
+namespace ProcessManager.Categories
+{
+    public class Unknown : Categorie
+    {
+        public override string Name
+        {
+            get
+            {
+                return "Unknown";
+            }
+        }
+    }
+}
