@@ -653,15 +653,12 @@ namespace ProcessManager.DataBaseTools
                 MemoryStream streamScript = new MemoryStream(Encoding.ASCII.GetBytes(script));
                 TextReader reader = new StreamReader(streamScript);
 
-                FbScript fbScript = new FbScript(reader);
+                FbScript fbScript = new FbScript(reader.ReadToEnd());
                 fbScript.Parse();
 
                 FbBatchExecution fbe = new FbBatchExecution(PFbConnection);
 
-                foreach (string statement in fbScript.Results)
-                {
-                    fbe.SqlStatements.Add(statement);
-                }
+                fbe.AppendSqlStatements(fbScript);
 
                 fbe.Execute();
             }
