@@ -38,6 +38,7 @@ namespace DalriLin
             InitializeComponent();
 
             modules.Add(new DalriLin.FrequencyUsageModule.UsageModule());
+            modules.Add(new DalriLin.CrapwareModule.CrapwareModule());
             foreach (IModule module in modules)
             {
                 foreach (UiPanelDescriptor desc in module.GetUiPanelDescriptors())

@@ -62,7 +62,7 @@ namespace DalriLin.Tests
             }));
             Assert.True(CommunicationTools.SaveFrequencyResults(new ProgramAnalyzerResult
             {
-                Programs = new[] { new ProgramResult { ProgramName = "editor", FrequencyResult = "Rarely" } }
+                Programs = new[] { new DalriLin_Contracts.Messages.Objects.ProgramResult { ProgramName = "editor", FrequencyResult = "Rarely" } }
             }));
             Assert.True(CommunicationTools.SaveSecurityResults(new SecurityAnalyzerResult { Result = new SecurityResult { Telnet = true } }));
 
