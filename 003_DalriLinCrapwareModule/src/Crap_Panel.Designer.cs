@@ -118,6 +118,7 @@ namespace DalriLin.CrapwareModule
 			this.gvResults.MouseDown += new System.Windows.Forms.MouseEventHandler(this.gvResults_MouseDown);
 			this.gvResults.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseLeave);
 			this.gvResults.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseEnter);
+			this.gvResults.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gvResults_CellFormatting);
 			this.gvResults.SelectionChanged += new System.EventHandler(this.gvResults_SelectionChanged);
 			this.gvResults.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellContentClick);
 			// 
@@ -350,6 +351,10 @@ namespace DalriLin.CrapwareModule
 			this.columnTest.HeaderText = "Column1";
 			this.columnTest.Name = "columnTest";
 			this.columnTest.ReadOnly = true;
+			// 
+			// bindingSourceResults
+			// 
+			this.bindingSourceResults.DataSource = typeof(DalriLin.CrapwareModule.ScanResultItem);
 			// 
 			// results_toolTip
 			// 

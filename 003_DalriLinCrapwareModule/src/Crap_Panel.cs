@@ -319,6 +319,18 @@ namespace DalriLin.CrapwareModule
 			{
 			}
 
+		private void gvResults_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+			{
+			// Mono's image cells draw Image values only, so the program's icon is handed over as a
+			// bitmap; .NET accepts either.
+			Icon icon = e.Value as Icon;
+			if (icon != null)
+				{
+				e.Value = icon.ToBitmap();
+				e.FormattingApplied = true;
+				}
+			}
+
 		private void gvResults_MouseDown(object sender, MouseEventArgs e)
 			{
 			// left mouse click does not affect selection
