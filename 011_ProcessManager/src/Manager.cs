@@ -1648,9 +1648,13 @@ namespace ProcessManager
 					catch (Exception ex)
 					{
 						Debug.WriteLine(ex.ToString());
-						StreamWriter w = new StreamWriter("Log_Errors.txt", true);
-						w.WriteLine(ex.ToString());
-						w.Close();
+						// The scan threads can fail at the same moment; the log file takes one writer at a time.
+						lock (POneMinuteValues)
+						{
+							StreamWriter w = new StreamWriter("Log_Errors.txt", true);
+							w.WriteLine(ex.ToString());
+							w.Close();
+						}
 						if (PUseSimpleAlgorithm)
 							OnProcessNotFound(new EvenProcessNotFound(v));
 					}
@@ -1737,9 +1741,12 @@ namespace ProcessManager
 						catch (Exception ex)
 						{
 							Debug.WriteLine(ex.ToString());
-							StreamWriter w = new StreamWriter("Log_Errors.txt", true);
-							w.WriteLine(ex.ToString());
-							w.Close();
+							lock (POneMinuteValues)
+							{
+								StreamWriter w = new StreamWriter("Log_Errors.txt", true);
+								w.WriteLine(ex.ToString());
+								w.Close();
+							}
 						}
 					}
 					else
@@ -1795,9 +1802,12 @@ namespace ProcessManager
 						catch (Exception ex)
 						{
 							Debug.WriteLine(ex.ToString());
-							StreamWriter w = new StreamWriter("Log_Errors.txt", true);
-							w.WriteLine(ex.ToString());
-							w.Close();
+							lock (POneMinuteValues)
+							{
+								StreamWriter w = new StreamWriter("Log_Errors.txt", true);
+								w.WriteLine(ex.ToString());
+								w.Close();
+							}
 						}
 					}
 					else
