@@ -111,6 +111,7 @@ namespace DalriLin.Tests
             }
             finally
             {
+                File.Delete(cloud.DataFile("Results.txt"));
                 if (oldWhitelist != null)
                     File.WriteAllBytes(whitelist, oldWhitelist);
                 else
