@@ -209,7 +209,7 @@ namespace DalriLin.CrapwareModule
 				// startup. The size, memory and report-count checks only reject negative values.
 				if (e.Process.TotalInsFootPSize >= 0 &&
 					e.Process.MemoryUsageInMB >= 0 &&
-					e.Process.Frequency <= FrquencyOfUse.RARELY &&
+					e.Process.Frequency <= FOUA.Frequency.Rarely &&
 					e.Process.Calification.Crapware >= 100 &&
 					e.Process.IsProcessLoadAtStartUp &&
 					e.Process.NumberReportsAsUnUsed >= 0)
@@ -317,6 +317,18 @@ namespace DalriLin.CrapwareModule
 
 		private void gvResults_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
 			{
+			}
+
+		private void gvResults_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+			{
+			// Mono's image cells draw Image values only, so the program's icon is handed over as a
+			// bitmap; .NET accepts either.
+			Icon icon = e.Value as Icon;
+			if (icon != null)
+				{
+				e.Value = icon.ToBitmap();
+				e.FormattingApplied = true;
+				}
 			}
 
 		private void gvResults_MouseDown(object sender, MouseEventArgs e)
