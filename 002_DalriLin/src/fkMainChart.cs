@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using ErrorReporting.ServiceReference2;
 using ZedGraph;
 
 namespace DalriLin
@@ -272,7 +271,7 @@ namespace DalriLin
                             //For memory case remove programs with highest memory usage
                             if (PType == "memory")
                             {
-                                pSubPrograms = PPrograms.FindAll(p => ((p.MemoryUsage > 0) && (p.FrequencyInformation.FrequencyOfUse <= FrequencyOfUsage.Often)));
+                                pSubPrograms = PPrograms.FindAll(p => ((p.MemoryUsage > 0) && (p.FrequencyInformation.FrequencyOfUse <= FOUA.Frequency.Frequently)));
                                 if ((pSubPrograms != null) && (pSubPrograms.Count > 0))
                                 {
                                     //Sort by frequency
@@ -288,7 +287,7 @@ namespace DalriLin
                             //For other cases remove programs with highest footprints
                             else
                             {
-                                pSubPrograms = PPrograms.FindAll(p => ((p.TotalFootPrint > 0) && (p.FrequencyInformation.FrequencyOfUse <= FrequencyOfUsage.Often)));
+                                pSubPrograms = PPrograms.FindAll(p => ((p.TotalFootPrint > 0) && (p.FrequencyInformation.FrequencyOfUse <= FOUA.Frequency.Frequently)));
                                 if ((pSubPrograms != null) && (pSubPrograms.Count > 0))
                                 {
                                     //Sort by frequency

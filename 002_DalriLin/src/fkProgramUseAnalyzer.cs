@@ -833,7 +833,7 @@ namespace DalriLin
 					if (ProgramsList != null && ProgramsList.Count > 0)
 					{
 						//Filter the programs currently running.
-						ProgramsList = ProgramsList.FindAll(delegate(ProgramResult p) { return p.MemoryUsage > 0 && p.FrequencyInformation.FrequencyOfUse <= FrequencyRange.MonthlyFrequency; });
+						ProgramsList = ProgramsList.FindAll(delegate(ProgramResult p) { return p.MemoryUsage > 0 && p.FrequencyInformation.FrequencyOfUse <= Frequency.Never_or_Almost_Never; });
 						if (ProgramsList != null && ProgramsList.Count > 0)
 						{
 							ProgramsList.Sort(CompareFrequencies);
@@ -1207,6 +1207,7 @@ namespace DalriLin
 			{
 				ChannelFactory<IDalriLinServiceInterface> myChannelFactory = new ChannelFactory<IDalriLinServiceInterface>("WSHttpBinding_IDalriLinServiceInterface");
 				IDalriLinServiceInterface wcfClient = myChannelFactory.CreateChannel();
+				wcfClient.SaveProgramAnalyzerResult(pResult);
 			}
 			catch
 			{
@@ -1989,6 +1990,7 @@ namespace DalriLin
 				
 					Result2.Programs = Programs.ToArray();
 					
+					SendResultsToWebService(Result2);
 					OnUpdateAnalysisStatus(new AnalysisStatusEventArgs("UPLOAD FINISHED.", 0));
 				}
 				else

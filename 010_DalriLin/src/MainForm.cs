@@ -37,6 +37,11 @@ namespace DalriLin
 
             InitializeComponent();
 
+            DalriLin.LegacyModule.LegacyModule legacyModule = new DalriLin.LegacyModule.LegacyModule();
+            legacyModule.GetUiPanelDescriptors().Add(new UiPanelDescriptor { ID = new Guid("C35735B2-AB2F-424A-A37C-580688C89641"), Name = "Program Use Analyzer", ModuleDescription = "How often each program is used (wizard)", Module = legacyModule });
+            legacyModule.GetUiPanelDescriptors().Add(new UiPanelDescriptor { ID = new Guid("C35735B2-AB2F-424A-A37C-580688C89642"), Name = "Security Configuration & Analysis", ModuleDescription = "Security checks and score (wizard)", Module = legacyModule });
+            legacyModule.GetUiPanelDescriptors().Add(new UiPanelDescriptor { ID = new Guid("C35735B2-AB2F-424A-A37C-580688C89643"), Name = "Potentially Unwanted Software Remover", ModuleDescription = "Finds and removes unwanted software (wizard)", Module = legacyModule });
+            modules.Add(legacyModule);
             foreach (IModule module in modules)
             {
                 foreach (UiPanelDescriptor desc in module.GetUiPanelDescriptors())
