@@ -191,6 +191,7 @@ namespace DalriLin
 			this.uninstall_wizard.Controls.Add(this.back_wizardButton);
 			this.uninstall_wizard.Controls.Add(this.close_wizardButton);
 			this.uninstall_wizard.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.uninstall_wizard.Size = new System.Drawing.Size(604, 410);
 			this.uninstall_wizard.TopBannerHeight = 0;
 			this.uninstall_wizard.LeftBannerWidth = 0;
 			this.uninstall_wizard.BottomBannerHeight = 50;
@@ -203,12 +204,15 @@ namespace DalriLin
 			// wizard buttons
 			// 
 			this.back_wizardButton.Name = "back_wizardButton";
+			this.back_wizardButton.Location = new System.Drawing.Point(344, 373);
 			this.back_wizardButton.Size = new System.Drawing.Size(75, 23);
 			this.back_wizardButton.Text = "< &Back";
 			this.next_wizardButton.Name = "next_wizardButton";
+			this.next_wizardButton.Location = new System.Drawing.Point(429, 373);
 			this.next_wizardButton.Size = new System.Drawing.Size(75, 23);
 			this.next_wizardButton.Text = "&Next >";
 			this.close_wizardButton.Name = "close_wizardButton";
+			this.close_wizardButton.Location = new System.Drawing.Point(514, 373);
 			this.close_wizardButton.Size = new System.Drawing.Size(75, 23);
 			this.close_wizardButton.Text = "Close";
 			// 
@@ -221,8 +225,6 @@ namespace DalriLin
 			this.select_label.Location = new System.Drawing.Point(12, 12);
 			this.select_label.Size = new System.Drawing.Size(560, 32);
 			this.select_label.Text = "These programs are seldom used. Check the ones you want to remove and press Next.";
-			this.programs_listView.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom
-				| System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.programs_listView.CheckBoxes = true;
 			this.programs_listView.FullRowSelect = true;
 			this.programs_listView.View = System.Windows.Forms.View.Details;
@@ -232,7 +234,7 @@ namespace DalriLin
 			this.programs_listView.Columns.Add("Disk Space Usage", 90);
 			this.programs_listView.Location = new System.Drawing.Point(12, 48);
 			this.programs_listView.Name = "programs_listView";
-			this.programs_listView.Size = new System.Drawing.Size(580, 300);
+			this.programs_listView.Size = new System.Drawing.Size(580, 280);
 			// 
 			// results_Page
 			// 
@@ -241,15 +243,13 @@ namespace DalriLin
 			this.results_Page.Name = "results_Page";
 			this.results_label.Location = new System.Drawing.Point(12, 12);
 			this.results_label.Size = new System.Drawing.Size(560, 32);
-			this.removed_listView.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom
-				| System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.removed_listView.FullRowSelect = true;
 			this.removed_listView.View = System.Windows.Forms.View.Details;
 			this.removed_listView.Columns.Add("Program Name", 150);
 			this.removed_listView.Columns.Add("Path", 400);
 			this.removed_listView.Location = new System.Drawing.Point(12, 48);
 			this.removed_listView.Name = "removed_listView";
-			this.removed_listView.Size = new System.Drawing.Size(580, 300);
+			this.removed_listView.Size = new System.Drawing.Size(580, 280);
 			// 
 			// fkUninstallWizard
 			// 
