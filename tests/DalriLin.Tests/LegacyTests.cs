@@ -45,7 +45,9 @@ namespace DalriLin.Tests
         public void Dispose()
         {
             answerer.Dispose();
-            Registry.CurrentUser.DeleteSubKeyTree(UserAssistEntry.UserAssistKey + "\\" + UserAssistGuid, false);
+            string key = UserAssistEntry.UserAssistKey + "\\" + UserAssistGuid;
+            if (Registry.CurrentUser.OpenSubKey(key) != null)
+                Registry.CurrentUser.DeleteSubKeyTree(key);
             Directory.Delete(dir, true);
         }
 
@@ -136,6 +138,7 @@ namespace DalriLin.Tests
                 Get<DateTimePicker>(analyzer, "start_dateTimePicker").Value = DateTime.Now.AddDays(-2);
                 Get<DateTimePicker>(analyzer, "end_dateTimePicker").Value = DateTime.Now.AddDays(-10);
                 wizard.Next();
+                Get<DateTimePicker>(analyzer, "start_dateTimePicker").Value = DateTime.Now.AddDays(-20);
                 Get<ComboBox>(analyzer, "sampleDays_comboBox").SelectedIndex = 1;
                 Get<CheckBox>(analyzer, "standardIncludeRunningProcesses_checkBox").Checked = false;
                 Get<CheckBox>(analyzer, "standardIncludeProgramFiles_checkBox").Checked = false;
