@@ -18,6 +18,8 @@ namespace DalriLin.Tests
     public class LegacyTests : IDisposable
     {
         const string UserAssistGuid = "{5E6A1E6A-0002-4C3E-9A11-1E6AC7E57002}";
+        const string ProductCode = "{5E6A1E6A-0002-4C3E-9A11-1E6AC7E57003}";
+        const string UninstallKey = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\" + ProductCode;
         readonly string dir = Path.Combine(Path.GetTempPath(), "legacytests-" + Guid.NewGuid().ToString("N"));
         readonly List<string> messages = new List<string>();
         readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -45,9 +47,9 @@ namespace DalriLin.Tests
         public void Dispose()
         {
             answerer.Dispose();
-            string key = UserAssistEntry.UserAssistKey + "\\" + UserAssistGuid;
-            if (Registry.CurrentUser.OpenSubKey(key) != null)
-                Registry.CurrentUser.DeleteSubKeyTree(key);
+            foreach (string key in new[] { UserAssistEntry.UserAssistKey + "\\" + UserAssistGuid, UninstallKey })
+                if (Registry.CurrentUser.OpenSubKey(key) != null)
+                    Registry.CurrentUser.DeleteSubKeyTree(key);
             Directory.Delete(dir, true);
         }
 
@@ -107,7 +109,17 @@ namespace DalriLin.Tests
         {
             string kept = Program("kept.exe"), removed = Program("removed.exe");
             string missing = Path.Combine(dir, "missing.exe");
-            var programs = new List<ProgramResult> { Result(kept), Result(removed), Result(missing) };
+            // An installed product: msiexec (stubs/bin, on PATH) removes its folder and its entry.
+            Directory.CreateDirectory(Path.Combine(dir, "product"));
+            string installed = Program(Path.Combine("product", "installed.exe"));
+            using (RegistryKey entry = Registry.CurrentUser.CreateSubKey(UninstallKey))
+            {
+                entry.SetValue("InstallLocation", Path.Combine(dir, "product"));
+                entry.SetValue("UninstallString", "MsiExec.exe /X" + ProductCode);
+            }
+            ProgramResult product = Result(installed);
+            product.UninstallString = "MsiExec.exe /X" + ProductCode;
+            var programs = new List<ProgramResult> { Result(kept), Result(removed), Result(missing), product };
             using (var wizard = new fkUninstallWizard(programs))
             {
                 wizard.Show();
@@ -115,14 +127,15 @@ namespace DalriLin.Tests
                 Get<Button>(wizard, "next_wizardButton").PerformClick();
                 Assert.Equal("You need to select one program at least.", messages[0]);
 
-                list.Items[1].Checked = list.Items[2].Checked = true;
+                list.Items[1].Checked = list.Items[2].Checked = list.Items[3].Checked = true;
                 Get<Button>(wizard, "next_wizardButton").PerformClick();
 
-                Assert.Equal(new[] { programs[1] }, wizard.RemovedPrograms);
+                Assert.Equal(new[] { programs[1], product }, wizard.RemovedPrograms);
                 Assert.False(File.Exists(removed));
+                Assert.False(Directory.Exists(Path.Combine(dir, "product")));
                 Assert.True(File.Exists(kept));
                 Assert.Equal(new[] { "kept", "missing" }, new[] { list.Items[0].Text, list.Items[1].Text });
-                Assert.Equal("1 program(s) removed. 1 program(s) could not be removed.", Get<Label>(wizard, "results_label").Text);
+                Assert.Equal("2 program(s) removed. 1 program(s) could not be removed.", Get<Label>(wizard, "results_label").Text);
             }
         }
 
