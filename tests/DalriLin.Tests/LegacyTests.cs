@@ -22,15 +22,26 @@ namespace DalriLin.Tests
         const string UninstallKey = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\" + ProductCode;
         readonly string dir = Path.Combine(Path.GetTempPath(), "legacytests-" + Guid.NewGuid().ToString("N"));
         readonly List<string> messages = new List<string>();
+        readonly List<string> offered = new List<string>();
         readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public LegacyTests()
         {
             Directory.CreateDirectory(dir);
+            // The uninstall strings run through the cmd.exe and msiexec stand-ins (stubs/bin).
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "bin"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.Contains(stubs))
+                Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);
             answerer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    if (f is fkUninstallWizard)
+                    {
+                        offered.AddRange(Get<ListView>(f, "programs_listView").Items.Cast<ListViewItem>().Select(i => i.Text));
+                        f.Close();
+                    }
                     if (f.GetType().Name != "MessageBoxForm")
                         continue;
                     messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
@@ -66,8 +77,7 @@ namespace DalriLin.Tests
 
         static object Call(object o, string name, params object[] args)
         {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null,
-                Array.ConvertAll(args, a => a.GetType()), null).Invoke(o, args);
+            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         static void WaitFor(Func<bool> done)
@@ -140,9 +150,28 @@ namespace DalriLin.Tests
         }
 
         [Fact]
+        public void UsageAnalyzerOffersTheRunningLeastUsedProgramsForRemovalBiggestFirst()
+        {
+            Launched("C:\\legacytests\\old.exe", 1, DateTime.Now.AddDays(-40));
+            using (var analyzer = new fkProgramUseAnalyzer())
+            {
+                analyzer.Show();
+                Func<string, Frequency, float, float, ProgramResult> result = (name, band, memory, disk) =>
+                    new ProgramResult(name, null, name, new FrequencyInformation(band, "ULB"), false, true, null, null, memory, disk, 0, 0, 0, 0, 0, 0, string.Empty);
+                Get<List<ProgramResult>>(analyzer, "PResults").AddRange(new[] {
+                    result("small", Frequency.Never_or_Almost_Never, 1, 10), result("rarely", Frequency.Rarely, 1, 10),
+                    result("stopped", Frequency.Never_or_Almost_Never, 0, 10), result("WINDOWS", Frequency.Never_or_Almost_Never, 1, 10),
+                    result("big", Frequency.Never_or_Almost_Never, 1, 500) });
+                Call(analyzer, "uninstallButton_Click", analyzer, EventArgs.Empty);
+                Assert.Equal(new[] { "big", "small" }, offered);
+            }
+        }
+
+        [Fact]
         public void UsageAnalyzerPagesCheckTheirInput()
         {
             Launched("C:\\legacytests\\old.exe", 1, DateTime.Now.AddDays(-40));
+            Launched("C:\\legacytests\\recent.exe", 1, DateTime.Now);
             using (var analyzer = new fkProgramUseAnalyzer())
             {
                 analyzer.Show();
