@@ -37,8 +37,14 @@ namespace DalriLin
 
             InitializeComponent();
 
-            modules.Add(new DalriLin.FrequencyUsageModule.UsageModule());
+            // LegacyModule answers three panel IDs and lists none itself: its wizards are listed here.
+            DalriLin.LegacyModule.LegacyModule legacyModule = new DalriLin.LegacyModule.LegacyModule();
+            AddPanel(legacyModule, "C35735B2-AB2F-424A-A37C-580688C89641", "Program Use Analyzer", "How often each program is used (wizard)");
+            AddPanel(legacyModule, "C35735B2-AB2F-424A-A37C-580688C89642", "Security Configuration & Analysis", "Security checks and score (wizard)");
+            AddPanel(legacyModule, "C35735B2-AB2F-424A-A37C-580688C89643", "Potentially Unwanted Software Remover", "Finds and removes unwanted software (wizard)");
+            modules.Add(legacyModule);
             modules.Add(new DalriLin.CrapwareModule.CrapwareModule());
+            modules.Add(new DalriLin.FrequencyUsageModule.UsageModule());
             modules.Add(new DalriLin.SecurityModule.SecurityModule());
             foreach (IModule module in modules)
             {
@@ -52,6 +58,11 @@ namespace DalriLin
             }
 
             statusCallback.StatusChanged += new EventHandler(statusCallback_StatusChanged);
+        }
+
+        private static void AddPanel(IModule module, string id, string name, string description)
+        {
+            module.GetUiPanelDescriptors().Add(new UiPanelDescriptor { ID = new Guid(id), Name = name, ModuleDescription = description, Module = module });
         }
 
         private void InitializeComponent()
