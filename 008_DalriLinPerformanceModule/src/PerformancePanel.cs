@@ -66,9 +66,9 @@ namespace DalriLin.PerformanceModule
         private void btnCancelScan_Click(object sender, EventArgs e)
         {
             lblStatusUpdate.Text = "Cancelling...";
-            // Cancelling only flips the state. The event handlers check for Stopped and stop
+            // Cancelling only flips the state. The event handlers check for Stopping and stop
             // updating the UI, and the manager's stopping and stopped events finish the reset.
-            scanManager.ApplicationState = ApplicationState.Stopped;
+            scanManager.ApplicationState = ApplicationState.Stopping;
         }
 
         private void SetUiToScanningMode(bool isScanning)
@@ -106,7 +106,7 @@ namespace DalriLin.PerformanceModule
 
         private void bwExeScanner_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Paired with UnInitialize in manager_OnFullScan. That call runs before the Stopped
+            // Paired with UnInitialize in manager_OnFullScan. That call runs before the Stopping
             // check, so it also happens on a cancelled scan.
             FOUA.Frquency_of_Use.Initialize();
 
@@ -133,7 +133,7 @@ namespace DalriLin.PerformanceModule
         private void manager_OnProcessSystemFound(EvenScanSystemProcess e)
         {
             // Ignores late events once the user has cancelled.
-            if (scanManager.ApplicationState == Enums.ApplicationState.Stopped)
+            if (scanManager.ApplicationState == ApplicationState.Stopping)
                 return;
 
             SetText("FOUND SYSTEM PROCESS : " + e.ProcessName);
@@ -150,7 +150,7 @@ namespace DalriLin.PerformanceModule
             {
                 FOUA.Frquency_of_Use.UnInitialize();
 
-                if (scanManager.ApplicationState == Enums.ApplicationState.Stopped)
+                if (scanManager.ApplicationState == ApplicationState.Stopping)
                     return;
 
                 // The UI leaves scanning mode before the totals are computed. Totals are computed
@@ -179,7 +179,7 @@ namespace DalriLin.PerformanceModule
 
         private void manager_OnEndScanProcess(EvenEndScanProcess e)
         {
-            if (scanManager.ApplicationState == Enums.ApplicationState.Stopped)
+            if (scanManager.ApplicationState == ApplicationState.Stopping)
                 return;
 
             var processImagePath = e.Process.ImagePath;
@@ -189,11 +189,11 @@ namespace DalriLin.PerformanceModule
             if (!string.IsNullOrEmpty(processImagePath))
             {
                 // All four conditions must hold for a process to be listed. Disk size is at least
-                // 500, memory is at least 50 MB, use is no more frequent than Not_Frequency_Use,
+                // 500, memory is at least 50 MB, use is no more frequent than Rarely,
                 // and the crapware score is at least 50.
                 if (e.Process.TotalInsFootPSize >= 500 &&
                    (e.Process.MemoryUsageInMB >= 50 &&
-                   e.Process.Frequency <= FrequencyOfUse.Not_Frequency_Use &&
+                   e.Process.Frequency <= Frequency.Rarely &&
                    e.Process.Calification.Crapware >= 50))
                 {
                     var name = e.Process.ApplicationName;
@@ -232,7 +232,7 @@ namespace DalriLin.PerformanceModule
 
         private void manager_OnBeginScanProcess(EvenBeginScanProcess e)
         {
-            if (scanManager.ApplicationState == Enums.ApplicationState.Stopped)
+            if (scanManager.ApplicationState == ApplicationState.Stopping)
                 return;
 
             SetText("ANALIZING PROCESS.... " + e.ProcessName + ", WITH ID = " + e.ProcessPid);
