@@ -193,7 +193,7 @@ namespace DalriLin.PerformanceModule
                 // and the crapware score is at least 50.
                 if (e.Process.TotalInsFootPSize >= 500 &&
                    (e.Process.MemoryUsageInMB >= 50 &&
-                   e.Process.Frequency <= Frequency.Rarely &&
+                   e.Process.Frequency <= FOUA.Frequency.Rarely &&
                    e.Process.Calification.Crapware >= 50))
                 {
                     var name = e.Process.ApplicationName;

@@ -45,6 +45,7 @@ namespace DalriLin
             modules.Add(legacyModule);
             modules.Add(new DalriLin.CrapwareModule.CrapwareModule());
             modules.Add(new DalriLin.FrequencyUsageModule.UsageModule());
+            modules.Add(new DalriLin.PerformanceModule.PerformanceModule());
             modules.Add(new DalriLin.SecurityModule.SecurityModule());
             foreach (IModule module in modules)
             {
