@@ -565,6 +565,18 @@ namespace DalriLin.PerformanceModule
             }
         }
 
+        private void gvResults_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // Mono's image cells draw Image values only, so the program's icon is handed over as a
+            // bitmap; .NET accepts either.
+            Icon icon = e.Value as Icon;
+            if (icon != null)
+            {
+                e.Value = icon.ToBitmap();
+                e.FormattingApplied = true;
+            }
+        }
+
         /// <summary>
         /// Resets the progress bar and the text shown under it at the start of a scan and again
         /// when it finishes.
@@ -711,6 +723,11 @@ namespace DalriLin.PerformanceModule
             this.gvResults.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseLeave);
             this.gvResults.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvResults_CellMouseEnter);
             this.gvResults.SelectionChanged += new System.EventHandler(this.gvResults_SelectionChanged);
+            this.gvResults.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.gvResults_CellFormatting);
+            // 
+            // bindingSourceResults
+            // 
+            this.bindingSourceResults.DataSource = typeof(DalriLin.PerformanceModule.ScanResultItem);
             // 
             // cIcon
             // 
