@@ -1,19 +1,38 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using ProcessManager;
 using ProcessManager.DataBaseTools;
 using ProcessManager.Enums;
 using ProcessManager.Structs;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("DalriLin.Tests.DatabaseLastOrderer", "DalriLin.Tests")]
 
 namespace DalriLin.Tests
 {
     /// <summary>
+    /// Runs the database tests last: once System.Web is loaded (the program references it), the
+    /// Firebird client's first connection reads System.Web's HostingEnvironment, and under Mono that
+    /// swaps the process's configuration for ASP.NET's, so the WCF endpoint of the cloud tests is
+    /// no longer found.
+    /// </summary>
+    public class DatabaseLastOrderer : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName == "Database");
+        }
+    }
+
+    /// <summary>
     /// Manager's process statistics database against the MariaDB and Firebird 3 servers that .ci/run starts
     /// on this machine; the users and passwords come from the same environment variables, with its defaults.
     /// </summary>
+    [Collection("Database")]
     public class ProcessDatabaseTests
     {
         static Manager NewManager(DataBaseEngine engine, string password = null)
