@@ -33,7 +33,7 @@ namespace DalriLin.Tests
             Directory.CreateDirectory(folder);
             string heavyImage = Path.Combine(folder, "heavydemo");
             string lightImage = Path.Combine(folder, "lightdemo");
-            File.Copy(ResolveLink("/usr/bin/python3"), heavyImage);
+            File.Copy("/usr/bin/python3", heavyImage);
             using (FileStream image = new FileStream(heavyImage, FileMode.Open))
                 image.SetLength(600L * 1024 * 1024);
             File.Copy("/bin/sleep", lightImage);
@@ -41,12 +41,6 @@ namespace DalriLin.Tests
             heavy = Process.Start(new ProcessStartInfo(heavyImage, "-c \"x = b'x' * (80 * 1024 * 1024); import time; time.sleep(300)\"") { UseShellExecute = false });
             light = Process.Start(new ProcessStartInfo(lightImage, "300") { UseShellExecute = false });
             Thread.Sleep(1000);
-        }
-
-        static string ResolveLink(string path)
-        {
-            Process readlink = Process.Start(new ProcessStartInfo("readlink", "-f " + path) { UseShellExecute = false, RedirectStandardOutput = true });
-            return readlink.StandardOutput.ReadLine();
         }
 
         public void Dispose()
