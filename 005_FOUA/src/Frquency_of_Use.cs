@@ -492,19 +492,35 @@ namespace FOUA
             return new DriveInfo(Path.GetPathRoot(GetWindowsFolderPath()));
         }
 
+        [DllImport("shell32.dll")]
+        static extern int SHGetKnownFolderPath([MarshalAs(UnmanagedType.LPStruct)] Guid rfid, uint dwFlags, IntPtr hToken, out IntPtr pszPath);
+
+        /// <summary>
+        /// The shell's known folder of that FOLDERID; empty when the shell has none.
+        /// </summary>
+        static string GetKnownFolderPath(string folderId)
+        {
+            IntPtr path;
+            if (SHGetKnownFolderPath(new Guid(folderId), 0, IntPtr.Zero, out path) != 0)
+                return string.Empty;
+            string folder = Marshal.PtrToStringUni(path);
+            Marshal.FreeCoTaskMem(path);
+            return folder;
+        }
+
         public static string GetProgramFilesFolderPath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            return GetKnownFolderPath("905E63B6-C1BF-494E-B29C-65B732D3D21A");   // FOLDERID_ProgramFiles
         }
 
         public static string GetProgramFilesx86FolderPath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
+            return GetKnownFolderPath("7C5A40EF-A0FB-4BFC-874A-C0F2E0B9FA8E");   // FOLDERID_ProgramFilesX86
         }
 
         public static string GetWindowsFolderPath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.Windows);
+            return GetKnownFolderPath("F38BF404-1D43-42F2-9305-67DE0B28FC23");   // FOLDERID_Windows
         }
 
         #endregion

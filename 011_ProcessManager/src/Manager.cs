@@ -1222,6 +1222,9 @@ namespace ProcessManager
 					return true;
 
 			string windows = Environment.GetFolderPath(Environment.SpecialFolder.System);
+			// With no System folder (Mono on Linux), no image path lies under the Windows folder.
+			if (windows == "")
+				return false;
 			string[] windowtemp = windows.Split('\\');
 			// This removes every occurrence of the last folder name from the system path. For
 			// C:\Windows\System32 the result is C:\Windows\, the prefix checked against the image
@@ -2118,8 +2121,8 @@ namespace ProcessManager
 		/// </summary>
 		public void MachineHealthStadistics()
 		{
-			long PFA = Util.GetDirectorySize(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
-			DriveInfo d = new DriveInfo(Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)));
+			long PFA = Util.GetDirectorySize(Frquency_of_Use.GetProgramFilesFolderPath());
+			DriveInfo d = new DriveInfo(Path.GetPathRoot(Frquency_of_Use.GetProgramFilesFolderPath()));
 			long teamaño = d.TotalSize;
 			// This is the share of the Program Files drive used by the Program Files folder, as an
 			// integer percentage.
@@ -2523,7 +2526,7 @@ namespace ProcessManager
 		/// <returns></returns>
 		public double ProgramFilesSize()
 		{
-			string ProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+			string ProgramFiles = Frquency_of_Use.GetProgramFilesFolderPath();
 			return GetDirectorySize(ProgramFiles);
 		}
 

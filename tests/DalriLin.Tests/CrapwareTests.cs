@@ -10,6 +10,7 @@ using System.Threading;
 using FOUA;
 using ProcessManager;
 using ProcessManager.Categories;
+using ProcessManager.Enums;
 using ProcessManager.InterpolationTools;
 using ProcessManager.Structs;
 using Xunit;
@@ -25,22 +26,32 @@ namespace DalriLin.Tests
         readonly CloudServiceFixture cloud;
         readonly string programFolder = Path.Combine(Path.GetTempPath(), "pm-crapware-" + Guid.NewGuid().ToString("N"));
         readonly Process program;
+        readonly Process unlisted;
 
         public CrapwareScanTests(CloudServiceFixture cloud)
         {
             this.cloud = cloud;
-            // A running program of a name of its own: a copy of sleep.
+            // Running programs of names of their own, copies of sleep: one the cloud lists, one it doesn't.
             Directory.CreateDirectory(programFolder);
-            string image = Path.Combine(programFolder, "pmcrapdemo");
+            program = Start("pmcrapdemo");
+            unlisted = Start("pmplaindemo");
+        }
+
+        Process Start(string name)
+        {
+            string image = Path.Combine(programFolder, name);
             File.Copy("/bin/sleep", image);
             Process.Start("chmod", "+x " + image).WaitForExit();
-            program = Process.Start(new ProcessStartInfo(image, "300") { UseShellExecute = false });
+            return Process.Start(new ProcessStartInfo(image, "300") { UseShellExecute = false });
         }
 
         public void Dispose()
         {
-            program.Kill();
-            program.WaitForExit();
+            foreach (Process running in new[] { program, unlisted })
+            {
+                running.Kill();
+                running.WaitForExit();
+            }
             Directory.Delete(programFolder, true);
         }
 
@@ -70,6 +81,28 @@ namespace DalriLin.Tests
             return ended;
         }
 
+        static Manager SimpleScanManager()
+        {
+            Manager manager = new Manager();
+            manager.OnBeginScanProcess += e => { };
+            manager.OnProcessNotFound += e => { };
+            manager.OnProcessSystemFound += e => { };
+            manager.UseSimpleAlgorithm = true;
+            return manager;
+        }
+
+        [Fact]
+        public void MachineHealthAfterAScanComesThroughItsEvent()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Categories.xml"), cloud.DataFile("Categories.xml"), true);
+            Manager manager = SimpleScanManager();
+            Assert.Contains(Scan(manager), p => p.PID == unlisted.Id);
+            List<Health> health = new List<Health>();
+            manager.OnHealthStadisticCalc += e => health.Add(e.Health);
+            manager.MachineHealthStadistics();
+            Assert.True(Enum.IsDefined(typeof(Health), health.Single()));
+        }
+
         [Fact]
         public void CloudHashesMarkRunningProgramsAsCrapwareAndTheUserChoicesCount()
         {
@@ -79,18 +112,19 @@ namespace DalriLin.Tests
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Categories.xml"), cloud.DataFile("Categories.xml"), true);
             File.WriteAllLines(cloud.DataFile("CrapwareHashes.txt"), new[] { Md5(name) });
 
-            Manager manager = new Manager();
+            Manager manager = SimpleScanManager();
             manager.MustUploadResultsToCloud = true;
-            manager.OnBeginScanProcess += e => { };
-            manager.OnProcessNotFound += e => { };
-            manager.OnProcessSystemFound += e => { };
-            manager.UseSimpleAlgorithm = true;
             manager.UseListOfValuesForBooleanBehaviors = false;
             manager.FinalThreshold = 5;
             try
             {
-                ProcessStruct found = Scan(manager).Single(p => p.PID == program.Id);
+                List<ProcessStruct> scanned = Scan(manager);
+                ProcessStruct found = scanned.Single(p => p.PID == program.Id);
                 Assert.Equal(100, found.Calification.Crapware);
+                // The unlisted program is scored by the served categories.
+                ProcessStruct scored = scanned.Single(p => p.PID == unlisted.Id);
+                Assert.InRange(scored.Calification.Crapware, 1, 99);
+                Assert.Equal(CrapwareAlgorithm.GetPercentProcess_Categorie(scored, (Categorie)manager.Categories["Crapware"]), scored.Calification.Crapware);
                 Assert.Equal(Md5(name), found.Md5Hash);
                 Assert.Contains(name, File.ReadAllText(cloud.DataFile("Results.txt")));
                 // The categories and weighted values came from the served XML.
