@@ -1489,6 +1489,8 @@ namespace DalriLin
 						if(!IsProgramMarkedToForget(MyApplicationName, ImagePath))
 						{
 							float TotalFootPrint = Frquency_of_Use.GetTotalFootPrint(ImagePath);
+							if (TotalFootPrint > 0)
+								TotalFootPrint = Util.Truncate(((TotalFootPrint / 1024) / 1024));
 							int FreeDiskSpace = Frquency_of_Use.GetDiskFreeSpace();
 							int TotalDiskSpace = Frquency_of_Use.GetTotalDiskSpace();
 							
@@ -1809,7 +1811,7 @@ namespace DalriLin
 															
 								if (i == (Processes.Length - 1))		//Last process to scan, so progressbar will have 100.
 								{
-									OnUpdateAnalysisStatus(new AnalysisStatusEventArgs("IDENTIFYING THE RUNNING PROCESSES..." + P.ProcessName, 100));
+									OnUpdateAnalysisStatus(new AnalysisStatusEventArgs("IDENTIFYING THE RUNNING PROCESSES..." + processName, 100));
 								}
 							}
 							else
@@ -2530,8 +2532,10 @@ namespace DalriLin
 						if (!PUserLaunchedProcessScannerStop)
 						{
 							Process P = Processes[i];
+							string processName = string.Empty;
 							try
 							{
+								processName = P.ProcessName;
 								string processImagePath = P.MainModule.FileName;
 								Messages.Add("The imagePath of the process is " + processImagePath + ", at " + DateTime.Now.ToString());
 								
@@ -2562,7 +2566,7 @@ namespace DalriLin
 												if (!PFormClosing)
 												{
 													//Add the item to the combo box.
-													AddItemToCombo(runningPrograms_comboBox, P.ProcessName);
+													AddItemToCombo(runningPrograms_comboBox, processName);
 												}
 											}
 											else
@@ -2584,7 +2588,7 @@ namespace DalriLin
 							}
 							catch(Exception Exc)
 							{
-								Messages.Add("An excepcion has ocurred with process " + P.ProcessName + " at " + DateTime.Now.ToString());
+								Messages.Add("An excepcion has ocurred with process " + processName + " at " + DateTime.Now.ToString());
 								Messages.Add("The exception ocurred is : " + Exc.ToString());
 							}
 						}

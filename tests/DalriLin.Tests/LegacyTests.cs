@@ -197,6 +197,30 @@ namespace DalriLin.Tests
         }
 
         [Fact]
+        public void UsageAnalyzerOneProgramScanShowsTheFootprintInMegabytes()
+        {
+            string program = Program("legacyone.exe");
+            using (FileStream file = File.OpenWrite(program))
+                file.SetLength(3 * 1024 * 1024);
+            Launched("C:\\legacytests\\old.exe", 1, DateTime.Now.AddDays(-40));
+            Launched(program, 12, DateTime.Now.AddHours(-1));
+            using (var analyzer = new fkProgramUseAnalyzer())
+            {
+                analyzer.Show();
+                var wizard = Get<BelsaVio.Controls.Wizard>(analyzer, "talnenia_wizard");
+                var results = Get<ListView>(analyzer, "results_listView");
+                Get<ComboBox>(analyzer, "sampleDays_comboBox").SelectedIndex = 1;
+                Get<RadioButton>(analyzer, "singleProgram_radioButton").Checked = true;
+                wizard.Next();
+                // What the browse button's file dialog sets.
+                typeof(fkProgramUseAnalyzer).GetField("PScanSingleProgramImagePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(analyzer, program);
+                wizard.Next();
+                WaitFor(() => Get<BelsaVio.Controls.WizardFinishPage>(analyzer, "results_Page").IsCurrentPage && results.Items.Count > 0);
+                Assert.Equal("3Mb", results.Items[0].SubItems[5].Text);
+            }
+        }
+
+        [Fact]
         public void UsageAnalyzerFolderScanListsLaunchedProgramsWritesTheReportAndForgetsOnRequest()
         {
             string used = Program("legacyused.exe"), unused = Program("legacyunused.exe");
