@@ -106,8 +106,8 @@ namespace DalriLin.FrequencyUsageModule
 
                         result.MemFootprint = frequency;
  
-                        // Dictionary.Add throws on a path analyzed twice; the catch below logs it
-                        // and the earlier result stays.
+                        // Dictionary.Add throws on a path analyzed twice in one scan; the catch
+                        // below logs it and the earlier result stays.
                         this.analysisResults.Add(path, result);
                     }
                 }
@@ -147,7 +147,7 @@ namespace DalriLin.FrequencyUsageModule
         /// <summary>
         /// Builds a report from all stored results and uploads it, raising start and finish events
         /// with a status message. Each event is followed by a pause only when a handler is
-        /// attached.
+        /// attached. The results are then dropped, so the next scan starts from none.
         /// </summary>
         public void SaveResults()
         {
@@ -184,6 +184,7 @@ namespace DalriLin.FrequencyUsageModule
             }
 
             report.Programs = reportPrograms.ToArray();
+            this.analysisResults.Clear();
 
             // The finish message reports the count of programs sent, or a failure if the upload
             // returns false.

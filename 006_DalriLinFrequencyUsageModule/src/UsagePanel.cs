@@ -363,6 +363,10 @@ namespace DalriLin.FrequencyUsageModule
 
             // stash options in module
             ExeScanner.ExecutableScannerOptions = options;
+
+			// a new scan lists only what it finds
+			currentResults.Clear();
+			RebindResultsGrid();
 			
 			// run scan in BW
 			bwExeScanner.RunWorkerAsync();

@@ -5,6 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using DalriLin.FrequencyUsageModule;
 using FOUA;
+using Ninject;
+using SecurityCloudLib;
 using Xunit;
 
 namespace DalriLin.Tests
@@ -73,7 +75,12 @@ namespace DalriLin.Tests
                 ((CheckBox)Find(panel, "cbScanProcesses")).Checked = false;
                 ((CheckBox)Find(panel, "cbScanProgamFiles")).Checked = false;
 
+                // Cancel pressed while the first scan uploads, as the Cancel button does it.
+                FrequencyAnalyzer shared = (FrequencyAnalyzer)KernelContainer.Kernel.Get<IAnalysisEngine>().GetAnalyzerByName("FrequencyAnalyzer");
+                StringDelegate cancel = message => KernelContainer.Kernel.Get<ICancellationManager>().Cancel();
+                shared.OnStartingUploadingResults += cancel;
                 ScanResultItem[] rows = RunScan(panel);
+                shared.OnStartingUploadingResults -= cancel;
                 ScanResultItem oftenRow = rows.Single(r => r.Path.EndsWith(@"\.foua-scan-test\often.exe"));
                 ScanResultItem rarelyRow = rows.Single(r => r.Path.EndsWith(@"\.foua-scan-test\rarely.exe"));
                 Assert.True(File.Exists(oftenRow.Path));
@@ -86,6 +93,13 @@ namespace DalriLin.Tests
                 string upload = File.ReadAllLines(results).Except(resultsBefore).First(line => line.Contains(oftenRow.Path));
                 Assert.Contains(rarelyRow.Path, upload);
                 Assert.Contains(oftenRow.FrequencyOfUse.ToString(), upload);
+
+                // A second scan starts uncancelled, analyses every program again and lists each once,
+                // as one scan does.
+                DateTime secondScan = DateTime.Now;
+                ScanResultItem[] again = RunScan(panel);
+                Assert.Equal(rows.Select(r => r.Path).OrderBy(p => p), again.Select(r => r.Path).OrderBy(p => p));
+                Assert.All(again, r => Assert.True(r.ResultDate >= secondScan));
 
                 // "I use this program": later analyses leave it out.
                 Frquency_of_Use.MarkProgramAsUsed(oftenRow.Name, oftenRow.Path);

@@ -54,6 +54,8 @@ namespace DalriLin.Engine
 
         public void AnalyzeFile(string path)
         {
+            // A cancel from before this file belongs to an earlier file or scan.
+            cancel = false;
             foreach (IFileAnalyzer analyzer in analyzers)
             {
                 try

@@ -47,9 +47,11 @@ namespace DalriLin.Engine
         /// <summary>
         /// Sources are scanned in a fixed order: UserAssist always runs, then processes only if
         /// enabled, then the configured folders. OnScanFinished fires even after a cancel.
+        /// Each scan reports every path it finds, whatever earlier scans found.
         /// </summary>
         public void RunScan()
         {
+            results.Clear();
             FindExecutablesInUserAssist();
 
             if (this.ExecutableScannerOptions.ScanProcesses)
