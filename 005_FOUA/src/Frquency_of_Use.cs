@@ -496,31 +496,41 @@ namespace FOUA
         static extern int SHGetKnownFolderPath([MarshalAs(UnmanagedType.LPStruct)] Guid rfid, uint dwFlags, IntPtr hToken, out IntPtr pszPath);
 
         /// <summary>
-        /// The shell's known folder of that FOLDERID; empty when the shell has none.
+        /// The shell's known folder of that FOLDERID. Returns null when the lookup fails or shell32
+        /// lacks the entry point. On success, the COM-allocated buffer is freed after it has been
+        /// copied into a managed string.
         /// </summary>
-        static string GetKnownFolderPath(string folderId)
+        public static string GetKnownFolder(Guid id)
         {
-            IntPtr path;
-            if (SHGetKnownFolderPath(new Guid(folderId), 0, IntPtr.Zero, out path) != 0)
-                return string.Empty;
-            string folder = Marshal.PtrToStringUni(path);
-            Marshal.FreeCoTaskMem(path);
-            return folder;
+            try
+            {
+                IntPtr path;
+                if (SHGetKnownFolderPath(id, 0, IntPtr.Zero, out path) == 0)
+                {
+                    string folder = Marshal.PtrToStringUni(path);
+                    Marshal.FreeCoTaskMem(path);
+                    return folder;
+                }
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
+            return null;
         }
 
         public static string GetProgramFilesFolderPath()
         {
-            return GetKnownFolderPath("905E63B6-C1BF-494E-B29C-65B732D3D21A");   // FOLDERID_ProgramFiles
+            return GetKnownFolder(new Guid("905E63B6-C1BF-494E-B29C-65B732D3D21A")) ?? string.Empty;   // FOLDERID_ProgramFiles
         }
 
         public static string GetProgramFilesx86FolderPath()
         {
-            return GetKnownFolderPath("7C5A40EF-A0FB-4BFC-874A-C0F2E0B9FA8E");   // FOLDERID_ProgramFilesX86
+            return GetKnownFolder(new Guid("7C5A40EF-A0FB-4BFC-874A-C0F2E0B9FA8E")) ?? string.Empty;   // FOLDERID_ProgramFilesX86
         }
 
         public static string GetWindowsFolderPath()
         {
-            return GetKnownFolderPath("F38BF404-1D43-42F2-9305-67DE0B28FC23");   // FOLDERID_Windows
+            return GetKnownFolder(new Guid("F38BF404-1D43-42F2-9305-67DE0B28FC23")) ?? string.Empty;   // FOLDERID_Windows
         }
 
         #endregion

@@ -281,33 +281,12 @@ namespace DalriLin.Engine
         }
 
 
-        [System.Runtime.InteropServices.DllImportAttribute("shell32.dll")]
-        static extern int SHGetKnownFolderPath(
-          [System.Runtime.InteropServices.MarshalAs(
-            System.Runtime.InteropServices.UnmanagedType.LPStruct)]
-          Guid rfid, uint dwFlags, IntPtr hToken, out IntPtr pszPath);
-
         /// <summary>
-        /// Returns null when the lookup fails or shell32 lacks the entry point. On success, the
-        /// COM-allocated buffer is freed after it has been copied into a managed string.
+        /// Returns null when the lookup fails or shell32 lacks the entry point.
         /// </summary>
         public string GetKnownFolder(Guid id)
         {
-            try
-            {
-                IntPtr path;
-                int result = SHGetKnownFolderPath(id, 0, IntPtr.Zero, out path);
-                if (result == 0)
-                {
-                    string strResult = Marshal.PtrToStringUni(path);
-                    Marshal.FreeCoTaskMem(path);
-                    return strResult;
-                }
-            }
-            catch (EntryPointNotFoundException)
-            {
-            }
-            return null;
+            return Frquency_of_Use.GetKnownFolder(id);
         }
 
     }
